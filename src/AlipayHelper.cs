@@ -95,7 +95,7 @@ namespace Sunny.Tools
         /// </summary>
         /// <param name="dictionary">Source Dictionary</param>
         /// <returns>After Sort</returns>
-        private static Dictionary<string, string> SortRequstParameters(Dictionary<string, string> dictionary)
+        internal static Dictionary<string, string> SortRequstParameters(Dictionary<string, string> dictionary)
         {
             // Ordinal sort orders by character code, so uppercase keys precede lowercase ones,
             // e.g. "Z" before "a".
@@ -122,7 +122,7 @@ namespace Sunny.Tools
         /// <param name="content">需要签名的字符串</param>
         /// <param name="encodeType">编码格式</param>
         /// <returns>MD5 Content</returns>
-        private static string MD5Hash(string content, Encoding encodeType)
+        internal static string MD5Hash(string content, Encoding encodeType)
         {
             MD5 md5 = MD5.Create();
             // An unknown charset name falls back to the system default code page, which changes
