@@ -104,9 +104,8 @@ namespace Sunny.Tools
             checkBoxCombo_ToTimeZones.DisplayMember = "NameConcatenated";
             checkBoxCombo_ToTimeZones.ValueMember = "Selected";
 
-            // First throws when nothing matches, so this needs the local zone's Id to be in the
-            // system list. The null check after it is never reached with a null.
-            var checkObj = object_Name_Selected.Where(p => p.Item[id].ToString() == TimeZoneInfo.Local.Id.ToString()).First();
+            // The local zone may be missing from the system list; then nothing is pre-selected.
+            var checkObj = object_Name_Selected.Where(p => p.Item[id].ToString() == TimeZoneInfo.Local.Id.ToString()).FirstOrDefault();
 
             if(checkObj!=null)
             {
@@ -314,9 +313,9 @@ namespace Sunny.Tools
             }
 
             var object_Name_Selected = checkBoxCombo_ToTimeZones.DataSource as PresentationControls.ListSelectionWrapper<System.Data.DataRow>;
-            // First throws if the zone Id is not in the list, for example on a machine that has no
-            // "Pacific Standard Time" entry.
-            var checkObj = object_Name_Selected.Where(p => p.Item[id].ToString() == timeZoneId).First();
+            // The zone Id may be missing from the list, for example the local zone; then no entry
+            // changes.
+            var checkObj = object_Name_Selected.Where(p => p.Item[id].ToString() == timeZoneId).FirstOrDefault();
 
             if (checkObj != null)
             {

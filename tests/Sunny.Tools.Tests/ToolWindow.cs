@@ -27,9 +27,14 @@ namespace Sunny.Tools.Tests
             get { return ((TabControl)mainWindow.Controls[0]).TabPages.Cast<TabPage>().SelectMany(p => p.Controls.OfType<Form>()); }
         }
 
+        /// <summary>
+        /// The tool form of that type, its tab selected as a user would.
+        /// </summary>
         public T Tool<T>() where T : Form
         {
-            return Tools.OfType<T>().Single();
+            var tool = Tools.OfType<T>().Single();
+            ((TabControl)mainWindow.Controls[0]).SelectedTab = (TabPage)tool.Parent;
+            return tool;
         }
 
         public static T Find<T>(Control form, string name) where T : Control
