@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
@@ -79,12 +80,21 @@ namespace Sunny.Tools
                 foreach (X509Certificate2 cert in certList)
                 {
                     // Every public instance property is listed, including ones that can be large
-                    // or throw; one throwing getter aborts the whole listing.
+                    // or throw; a getter that throws shows its error in place of the value.
                     BindingFlags bindingFlags = BindingFlags.Instance | BindingFlags.Public;
                     var propertys = type.GetProperties(bindingFlags);
                     foreach (var property in propertys)
                     {
-                        sb.AppendFormat("{0}:{1}{2}", property.Name, property.GetValue(cert, null), Environment.NewLine);
+                        object value;
+                        try
+                        {
+                            value = property.GetValue(cert, null);
+                        }
+                        catch (TargetInvocationException ex)
+                        {
+                            value = ex.InnerException.Message;
+                        }
+                        sb.AppendFormat("{0}:{1}{2}", property.Name, value, Environment.NewLine);
                     }
                     sb.AppendLine();
                 }
@@ -153,12 +163,19 @@ namespace Sunny.Tools
 
             if (certList != null && certList.Count > 0)
             {
+                var fileNames = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 foreach (var cert in certList)
                 {
-                    // The file name is the raw Subject string, so commas, equals signs or
-                    // duplicate subjects decide the name; two certificates with the same subject
-                    // overwrite one file.
-                    var fileSpec = string.Format(@"{0}\{1}.{2}", certPath, cert.Subject, certPostfix);
+                    // The file name is the Subject string with each character that a file name
+                    // can't hold, and the backslash that joins the path, made '_'; a name already
+                    // taken in this save gets the thumbprint added, so each certificate keeps its
+                    // own file in the chosen folder.
+                    var fileName = string.Join("_", cert.Subject.Split(Path.GetInvalidFileNameChars().Concat(new[] { '\\' }).ToArray()));
+                    if (!fileNames.Add(fileName))
+                    {
+                        fileName += "_" + cert.Thumbprint;
+                    }
+                    var fileSpec = string.Format(@"{0}\{1}.{2}", certPath, fileName, certPostfix);
                     // Each certificate is saved independently; a failure is reported and the loop
                     // continues with the next one.
                     try

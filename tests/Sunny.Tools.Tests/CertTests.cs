@@ -14,6 +14,10 @@ namespace Sunny.Tools.Tests
         private readonly Cert cert;
         private readonly X509Certificate2 receive = new X509Certificate2("receive.pfx", "");
         private readonly X509Certificate2 send = new X509Certificate2(Path.Combine("certs", "send.pfx"), "");
+        // Mono can't name this certificate's signature algorithm (DSA with SHA-256), so that getter throws.
+        private readonly X509Certificate2 dsa = new X509Certificate2("dsa.cer");
+        // Two certificates with the one subject "CN=Copy/Sample".
+        private readonly X509Certificate2Collection copies = new X509Certificate2Collection { new X509Certificate2("copy1.cer"), new X509Certificate2("copy2.cer") };
         private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 
         public CertTests()
@@ -24,6 +28,8 @@ namespace Sunny.Tools.Tests
                 store.Open(OpenFlags.ReadWrite);
                 store.Add(receive);
                 store.Add(send);
+                store.Add(dsa);
+                store.AddRange(copies);
             }
             Directory.CreateDirectory(folder);
         }
@@ -35,6 +41,8 @@ namespace Sunny.Tools.Tests
                 store.Open(OpenFlags.ReadWrite);
                 store.Remove(receive);
                 store.Remove(send);
+                store.Remove(dsa);
+                store.RemoveRange(copies);
             }
             Directory.Delete(folder, true);
             window.Dispose();
@@ -69,6 +77,10 @@ namespace Sunny.Tools.Tests
             Assert.False(Find<GroupBox>("groupBox3").Enabled);
 
             Assert.Contains("Thumbprint:" + receive.Thumbprint, Search("", "Receive Sample"));
+
+            // A getter that throws does not stop the listing.
+            Assert.Contains("Thumbprint:" + dsa.Thumbprint, Search("My", "DSA Sample"));
+            Assert.True(Find<GroupBox>("groupBox3").Enabled);
         }
 
         [Fact]
@@ -95,6 +107,16 @@ namespace Sunny.Tools.Tests
             Assert.Equal(2, messages.Count);
             Assert.Single(messages, m => m.EndsWith("save success!"));
             Assert.Equal(send.RawData, File.ReadAllBytes(Path.Combine(folder, send.Subject + ".cer")));
+
+            // A subject with a path character, shared by two certificates: each gets its own file in the folder.
+            var copiesFolder = Directory.CreateDirectory(Path.Combine(folder, "copies")).FullName;
+            Search("My", "Copy/Sample");
+            Find<TextBox>("tb_CertPath").Text = copiesFolder;
+            messages = ToolWindow.CloseMessageBoxes(() => ToolWindow.Click(cert, "btn_Save"));
+
+            Assert.Equal(2, messages.Count(m => m.EndsWith("save success!")));
+            Assert.Equal(copies.Cast<X509Certificate2>().Select(c => Convert.ToBase64String(c.RawData)).OrderBy(c => c),
+                         Directory.GetFiles(copiesFolder).Select(f => Convert.ToBase64String(File.ReadAllBytes(f))).OrderBy(c => c));
         }
     }
 }
