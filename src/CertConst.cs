@@ -14,7 +14,7 @@ namespace Sunny.Tools
         public static string[] FindTypes = Enum.GetNames(typeof(X509FindType));
         public static readonly string[] CertDisplayProperties = new string[] 
         {
-            "Extensizns","FriendlyName", "IssuerName", "NotAfter", "NotBefore", 
+            "Extensions","FriendlyName", "IssuerName", "NotAfter", "NotBefore", 
             "HasPrivateKey", "PublicKey", "RawData", "SerialNumber", "SubjectName", 
             "SignatureAlgorithm", "Thumbprint", "Version", "Handle", "Issuer", "Subject"
         };
