@@ -10,6 +10,9 @@ namespace Sunny.Tools
         string id = "ID";
         string name = "Name";
         string dateTimeFormat = "yyyy-MM-dd HH:mm:ss";
+        System.Drawing.Font timeZoneFont = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 11, System.Drawing.FontStyle.Regular);
+        System.Drawing.Font weekFont = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 10, System.Drawing.FontStyle.Regular);
+        System.Drawing.Font timeFont = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 10, System.Drawing.FontStyle.Bold);
 
         public Others()
         {
@@ -222,23 +225,23 @@ namespace Sunny.Tools
         private void SetTextStyle(TextStyle styleType, int startPosition, int length)
         {
             tb_ToTimes.Select(startPosition, length);
-            // A new Font is made on every call and is not disposed here.
+            // The form's three fonts are shared by every call, so no Font is made per piece.
             System.Drawing.Font font = null;
             switch (styleType)
             {
                 case TextStyle.TimeZone:
                     tb_ToTimes.SelectionColor = System.Drawing.Color.Gray;
-                    font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 11, System.Drawing.FontStyle.Regular);
+                    font = timeZoneFont;
                     tb_ToTimes.SelectionFont = font;
                     break;
                 case TextStyle.Week:
                     tb_ToTimes.SelectionColor = System.Drawing.Color.Green;
-                    font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 10, System.Drawing.FontStyle.Regular);
+                    font = weekFont;
                     tb_ToTimes.SelectionFont = font;
                     break;
                 case TextStyle.Time:
                     tb_ToTimes.SelectionColor = System.Drawing.Color.Green;
-                    font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 10, System.Drawing.FontStyle.Bold);
+                    font = timeFont;
                     tb_ToTimes.SelectionFont = font;
                     break;
                 case TextStyle.Default:
