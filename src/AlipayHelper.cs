@@ -21,13 +21,11 @@ namespace Sunny.Tools
         /// </summary>
         static AlipayHelper()
         {
-            signConfig = null;
             LoadSpecialConfigurationValue();
         }
 
         public static string ProcessParameters(Dictionary<string, string> paras)
         {
-            var resultStrValue = string.Empty;
             // Sorting also drops empty values, so they are neither signed nor sent.
             paras = SortRequstParameters(paras);
 
@@ -42,8 +40,7 @@ namespace Sunny.Tools
                 paras.Add(AlipayConst.Sign, mySign);
             }
 
-            resultStrValue = HttpHelper.ConcatenatedParameters2RequestString(paras);
-            return resultStrValue;
+            return HttpHelper.ConcatenatedParameters2RequestString(paras);
         }
 
         private static void LoadSpecialConfigurationValue()
@@ -85,8 +82,7 @@ namespace Sunny.Tools
 
             // Drops the trailing "&"; with no parameters left the length is zero and Remove
             // throws. Example: a=1&b=2& becomes a=1&b=2, then the key is appended directly.
-            var length = sbInputParam.Length;
-            sbInputParam.Remove(length - 1, 1);
+            sbInputParam.Remove(sbInputParam.Length - 1, 1);
             return MD5Hash(sbInputParam.ToString() + privateKey, ConvertHelper.GetEncodingByName(providerCharset));
         }
 

@@ -212,7 +212,7 @@ namespace Sunny.Tools
             {
                 case X509ContentType.Pfx:
                     certPostfix = "pfx";
-                    break; ;
+                    break;
             }
 
             return certPostfix;

@@ -11,6 +11,6 @@ namespace Sunny.Tools
         /// <summary>
         /// the absolute path of config file.
         /// </summary>
-        public static string WebToolConfigFileFullPath = string.Format(Path.Combine(EnvironmentHelper.CurrentExecuteDir, ConfigurationHelper.GetAppSettingsConfigrationByName("WebToolXml")));
+        public static string WebToolConfigFileFullPath = Path.Combine(EnvironmentHelper.CurrentExecuteDir, ConfigurationHelper.GetAppSettingsConfigrationByName("WebToolXml"));
     }
 }

@@ -108,7 +108,7 @@ namespace Sunny.Tools
             checkBoxCombo_ToTimeZones.ValueMember = "Selected";
 
             // The local zone may be missing from the system list; then nothing is pre-selected.
-            var checkObj = object_Name_Selected.Where(p => p.Item[id].ToString() == TimeZoneInfo.Local.Id.ToString()).FirstOrDefault();
+            var checkObj = object_Name_Selected.Where(p => p.Item[id].ToString() == TimeZoneInfo.Local.Id).FirstOrDefault();
 
             if(checkObj!=null)
             {
@@ -185,9 +185,7 @@ namespace Sunny.Tools
             // convert handler.
             var utcTime = TimeZoneInfo.ConvertTimeToUtc(fromTime, fromTimeZone);
             var toTimeZone =  TimeZoneInfo.FindSystemTimeZoneById(toTimeZoneString);
-            var convertResult = TimeZoneInfo.ConvertTimeFromUtc(utcTime, toTimeZone);
-
-            return convertResult;
+            return TimeZoneInfo.ConvertTimeFromUtc(utcTime, toTimeZone);
         }
 
         private bool PreCheck(string fromTime)
@@ -198,9 +196,8 @@ namespace Sunny.Tools
                 return false;
             }
 
-            // The initial value is overwritten by TryParse, and only the true or false result is
-            // used.
-            DateTime dt = DateTime.Now;
+            // Only the true or false result of TryParse is used.
+            DateTime dt;
             if (!DateTime.TryParse(fromTime,out dt))
             {
                 MessageBox.Show("From time can only be datetime format!");
@@ -226,23 +223,19 @@ namespace Sunny.Tools
         {
             tb_ToTimes.Select(startPosition, length);
             // The form's three fonts are shared by every call, so no Font is made per piece.
-            System.Drawing.Font font = null;
             switch (styleType)
             {
                 case TextStyle.TimeZone:
                     tb_ToTimes.SelectionColor = System.Drawing.Color.Gray;
-                    font = timeZoneFont;
-                    tb_ToTimes.SelectionFont = font;
+                    tb_ToTimes.SelectionFont = timeZoneFont;
                     break;
                 case TextStyle.Week:
                     tb_ToTimes.SelectionColor = System.Drawing.Color.Green;
-                    font = weekFont;
-                    tb_ToTimes.SelectionFont = font;
+                    tb_ToTimes.SelectionFont = weekFont;
                     break;
                 case TextStyle.Time:
                     tb_ToTimes.SelectionColor = System.Drawing.Color.Green;
-                    font = timeFont;
-                    tb_ToTimes.SelectionFont = font;
+                    tb_ToTimes.SelectionFont = timeFont;
                     break;
                 case TextStyle.Default:
                 default:

@@ -13,7 +13,6 @@ namespace Sunny.Tools
 
         public static string ProcessParameters(string paraStr)
         {
-            var resultStrValue = string.Empty;
             var signTemp = string.Empty;
             var keyTemp = string.Empty;
             var ivTemp = string.Empty;
@@ -38,7 +37,7 @@ namespace Sunny.Tools
             }
 
             // Make Final RequestString
-            resultStrValue = HttpHelper.ConcatenatedParameters2RequestString(new Dictionary<string, string>()
+            return HttpHelper.ConcatenatedParameters2RequestString(new Dictionary<string, string>()
             {
                 {"encryptedmessage", encryptStr},
                 {"encryptedkey", keyTemp},
@@ -52,13 +51,10 @@ namespace Sunny.Tools
                 {"symmetryalgorithm", config.SymmetryAlgorithm.ToString()},
                 {"symmetryencoding", config.SymmetryEncoding}
             });
-
-            return resultStrValue;
         }
 
         static TestCertHelper()
         {
-            config = null;
             LoadSpecialConfigurationValue();
         }
 
