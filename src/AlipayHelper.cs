@@ -27,7 +27,7 @@ namespace Sunny.Tools
         public static string ProcessParameters(Dictionary<string, string> paras)
         {
             // Sorting also drops empty values, so they are neither signed nor sent.
-            paras = SortRequstParameters(paras);
+            paras = SortRequestParameters(paras);
 
             // Make Sign
             var mySign = GetSign(paras, paras[AlipayConst.Encoding], paras[AlipayConst.SignType], signConfig.PrivateKey);
@@ -91,7 +91,7 @@ namespace Sunny.Tools
         /// </summary>
         /// <param name="dictionary">Source Dictionary</param>
         /// <returns>After Sort</returns>
-        internal static Dictionary<string, string> SortRequstParameters(Dictionary<string, string> dictionary)
+        internal static Dictionary<string, string> SortRequestParameters(Dictionary<string, string> dictionary)
         {
             // Ordinal sort orders by character code, so uppercase keys precede lowercase ones,
             // e.g. "Z" before "a".
@@ -127,12 +127,12 @@ namespace Sunny.Tools
             {
                 encodeType = Encoding.Default;
             }
-            byte[] inputBye = md5.ComputeHash(encodeType.GetBytes(content));
+            byte[] hashBytes = md5.ComputeHash(encodeType.GetBytes(content));
             StringBuilder builder = new StringBuilder();
-            for (int i = 0; i <= (inputBye.Length - 1); i++)
+            for (int i = 0; i <= (hashBytes.Length - 1); i++)
             {
                 // Lowercase two-digit hex; a 16-byte MD5 yields 32 characters.
-                builder.Append(inputBye[i].ToString("x2"));
+                builder.Append(hashBytes[i].ToString("x2"));
             }
             return builder.ToString();
         }

@@ -82,8 +82,8 @@ namespace Sunny.Tools
                     // Every public instance property is listed, including ones that can be large
                     // or throw; a getter that throws shows its error in place of the value.
                     BindingFlags bindingFlags = BindingFlags.Instance | BindingFlags.Public;
-                    var propertys = type.GetProperties(bindingFlags);
-                    foreach (var property in propertys)
+                    var properties = type.GetProperties(bindingFlags);
+                    foreach (var property in properties)
                     {
                         object value;
                         try

@@ -16,7 +16,7 @@ namespace Sunny.Tools
         public static string ProcessParameters(Dictionary<string, string> paras)
         {
             // Sorting also drops empty values, so they are neither signed nor sent.
-            paras = AlipayHelper.SortRequstParameters(paras);
+            paras = AlipayHelper.SortRequestParameters(paras);
             paras[UnionPayConst.Sign] = GetSign(paras, ConvertHelper.GetEncodingByName(paras[UnionPayConst.Encoding]), signConfig.PrivateKey);
             return HttpHelper.ConcatenatedParameters2RequestString(paras);
         }
